@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class Map : MonoBehaviour{
+	public float xMin;
+	public float Xmax;
+	public float yMin;
+	public float yMax;
+	public GameObject _diamond;
+	public GameObject _boom ;
+	public GameObject _Gold200;
+	public GameObject _Gold400;
+	public GameObject _Gold600;
+	public GameObject _Rock100; 
+	public GameObject _Rock50; 
+	public GameObject _Posion ;
+	public GameObject _Fish800 ;
+   
+
+	void Start () {
+	
+		Ham_GameObjext (_diamond, GoldControl._Max700);
+		Ham_GameObjext (_boom, GoldControl._MaxBoom);
+		Ham_GameObjext (_Gold200, GoldControl._Max200);
+		Ham_GameObjext (_Gold400, GoldControl._Max400);
+		Ham_GameObjext (_Gold600, GoldControl._Max600);
+		Ham_GameObjext (_Rock50, GoldControl._Max50);
+		Ham_GameObjext (_Rock100, GoldControl._Max100);
+		Ham_GameObjext (_Posion, GoldControl._MaxPosion300);
+		Ham_GameObjext (_Fish800, GoldControl._MaxFish800);
+			Debug.Log (GoldControl._Max700);
+		Debug.Log (GoldControl._Max200);
+		Debug.Log (GoldControl._Max400);
+
+	}
+	void Ham_GameObjext (GameObject other,float _maxrand )
+	{
+		for (int i = 1; i <= _maxrand; i++) {
+			
+			Instantiate (other, new Vector3 (Random.Range (xMin, Xmax), Random.Range (yMin, yMax), 0), Quaternion.identity);
+		}
+	}
+
+}

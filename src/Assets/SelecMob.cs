@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SelecMob : MonoBehaviour {
+
+	public void Ham_CallLevelMod () {
+		Application.LoadLevel ("Mapping");
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class TargetTimer : MonoBehaviour {
+
+	void Update () {
+		if (Input.GetButtonDown ("Fire1")) {
+			Application.LoadLevel ("GamePlay");
+		}
+	}
+}

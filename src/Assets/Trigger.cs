@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Trigger : MonoBehaviour {
+
+
+	ArrowControl arrower;
+}
