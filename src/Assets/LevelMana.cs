@@ -122,6 +122,8 @@ public class LevelMana : MonoBehaviour {
 			PlayerPrefs.Save( ); 
 
 		} 
+		else
+			ButtonMenuCode.CountStar = false;
 
 	}
 	public void Ham_LoadLevel()
