@@ -10,6 +10,8 @@ public abstract class Play
 {
 	protected Play()
 	{
+		foreach (var left in Engine.Objects.ToArray())
+			UnityEngine.Object.Destroy(left);
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
 		Engine.quit = false;
