@@ -13,6 +13,7 @@ public static class Program
 	{
 		Start();
 		Run(Console.In);
+		PlayerPrefs.Save();
 	}
 
 	public static void Start()
