@@ -66,7 +66,7 @@ public class MapTests : Play
 		var map = Run("press Option; press Reset; show");
 		Assert.Contains("1 NextLevel", map);
 		Assert.Contains("Your stars:  0 / 0 Stars", map);
-		Assert.Equal(0, PlayerPrefs.GetInt("Unlock"));
+		Assert.Equal(0, PlayerPrefs.GetFloat("Score1"));
 	}
 
 	[Fact]
