@@ -189,7 +189,7 @@ public static class Scenes
 		hook._bac = Art("bac");
 		hook._dong = Art("dong");
 		hook._NoMetal = Art("NoMedal");
-		hook._ScoreBoardGO = Picture("ScoreBoard", "S_0");
+		hook._ScoreBoardGO = Picture("ScoreBoard", "ScoreBoard");
 		hook.S_700 = Art("S_700");
 		hook.S_600 = Art("S_600");
 		hook.S_400 = Art("S_400");
