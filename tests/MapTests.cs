@@ -26,7 +26,7 @@ public class MapTests : Play
 	[Theory]
 	[InlineData(1700, "vang", 3)]
 	[InlineData(1300, "bac", 2)]
-	[InlineData(1001, "dong", 1)]
+	[InlineData(1000, "dong", 1)]
 	public void LevelBeatenIsRecordedWithItsMedalAndStars(float score, string medal, int stars)
 	{
 		Run("wait 3; press Play");
@@ -49,9 +49,11 @@ public class MapTests : Play
 	[Fact]
 	public void AfterLevel165ProgressStartsOver()
 	{
-		PlayerPrefs.SetInt("Unlock", 165);
-		PlayerPrefs.SetFloat("NumOfStar", 400);
-		var map = Run("wait 3; press Play; show");
+		PlayerPrefs.SetInt("Unlock", 164);
+		PlayerPrefs.SetInt("ii", 165);
+		Run("wait 3; press Play");
+		Assert.Contains("164 vang, 165 vang", Game(1700));
+		var map = Run("press Back; press Play; show");
 		Assert.Contains("1 NextLevel", map);
 		Assert.Contains("Your stars:  0 / 0 Stars", map);
 	}

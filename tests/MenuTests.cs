@@ -29,6 +29,8 @@ public class MenuTests : Play
 		Assert.Equal(0, AudioListener.volume);
 		Assert.Contains("Volume S_On", Run("press Volume; show"));
 		Assert.Equal(1, AudioListener.volume);
+		Assert.Contains("Volume S_Off", Run("press Volume; press Play; press Back; show"));
+		Assert.Equal(0, AudioListener.volume);
 	}
 
 	[Fact]

@@ -53,7 +53,7 @@ public class LevelMana : MonoBehaviour {
 	void Ham_Medal()
 	{
 		Ham_SetScore  ();
-		Image _Next = GameObject.Find((_NumOfLevels+1).ToString()).GetComponent<Image>();
+		Image _Next = GameObject.Find((_NumOfLevels%165+1).ToString()).GetComponent<Image>();
 		_Next.sprite = _NextLevelLevel;
 		for(int j =1 ;j <_NumOfLevels + 1;j++)
 		{ 
@@ -70,7 +70,7 @@ public class LevelMana : MonoBehaviour {
 				_Level.sprite = bac;
 			
 
-			} else if (Score >_dongScore && Score < _bacScore ) {
+			} else if (Score >=_dongScore && Score < _bacScore ) {
 				_Level.sprite = dong;
 			
 
@@ -97,6 +97,7 @@ public class LevelMana : MonoBehaviour {
 			{
 				_NumOfStar += 1;
 			}
+			ButtonMenuCode.CountStar = false;
 		}
 		NumStar.text = "Your stars:  " + _NumOfStar.ToString()+ " / " + (_NumOfLevels * 3).ToString() +" Stars ";
 		PlayerPrefs.SetFloat ("NumOfStar", _NumOfStar);
@@ -110,7 +111,7 @@ public class LevelMana : MonoBehaviour {
 			i = 1;
 		}
 	
-		if (ArrowControl._Score > GoldControl._TargetDong) {
+		if (ArrowControl._Score >= GoldControl._TargetDong && ButtonMenuCode.CountStar) {
 			PlayerPrefs.SetFloat ("ScoreVang" + i.ToString(), GoldControl._TargerVang);
 			PlayerPrefs.SetFloat ("ScoreBac" + i.ToString(), GoldControl._TargetBac);
 			PlayerPrefs.SetFloat ("ScoreDong" + i.ToString(), GoldControl._TargetDong);

@@ -243,7 +243,7 @@ namespace UnityEngine
 				p => p[1] == "int" ? (object)int.Parse(p[2]) : float.Parse(p[2], CultureInfo.InvariantCulture));
 
 		public static int GetInt(string key) => Values.TryGetValue(key, out var v) && v is int i ? i : 0;
-		public static float GetFloat(string key) => Values.TryGetValue(key, out var v) && v is float f ? f : 0;
+		public static float GetFloat(string key, float defaultValue = 0) => Values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
 		public static void SetInt(string key, int value) => Values[key] = value;
 		public static void SetFloat(string key, float value) => Values[key] = value;
 		public static void DeleteAll() => Values.Clear();

@@ -10,14 +10,14 @@ public class ButtonMenuCode : MonoBehaviour {
 
 	private GameObject _IBackGround;
 	void Awake(){
-		PlayerPrefs.SetFloat ("_num", 1);
+		PlayerPrefs.SetFloat ("_num", PlayerPrefs.GetFloat ("_num", 1));
 	}
 	// Use this for initialization
 	void Start () {
 		CountStar = false;
 		_ButtonVolume =GameObject.Find("Volume").GetComponent<Image>(); 
 		if (LevelMana._NumOfLevels == 0)
-			_NumOn = 1;
+			_NumOn = PlayerPrefs.GetFloat ("_num");
 		else {
 			_NumOn = PlayerPrefs.GetFloat ("_num");
 		}
