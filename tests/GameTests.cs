@@ -10,7 +10,7 @@ public class GameTests : Play
 		Run("wait 3; press Play; press Play");
 		GoldControl._TargetDong = 1000;
 		GoldControl._TargetBac = 1300;
-		GoldControl._TargerVang = 1700;
+		GoldControl._TargetVang = 1700;
 		Run("click");
 		foreach (var item in Engine.Objects.FindAll(g => g.name.EndsWith("(Clone)")))
 			Object.Destroy(item);

@@ -22,9 +22,9 @@ public class GoldControlTests : Play
 			Assert.InRange(counts[kind], Math.Min(least, most[kind]), Math.Max(least, most[kind]));
 		}
 		float total = counts[3] * 200 + counts[4] * 400 + counts[5] * 600 + counts[6] * 700 + counts[8] * 800;
-		Assert.Equal(total, GoldControl._TargerTotal);
+		Assert.Equal(total, GoldControl._TargetTotal);
 		Assert.Equal(Math.Ceiling(total / 1.7f), GoldControl._TargetDong);
 		Assert.Equal(Math.Ceiling(total / 1.3f), GoldControl._TargetBac);
-		Assert.Equal(total, GoldControl._TargerVang);
+		Assert.Equal(total, GoldControl._TargetVang);
 	}
 }

@@ -9,7 +9,7 @@ public class MapTests : Play
 		Run("press Play; click");
 		GoldControl._TargetDong = 1000;
 		GoldControl._TargetBac = 1300;
-		GoldControl._TargerVang = 1700;
+		GoldControl._TargetVang = 1700;
 		ArrowControl._Score = score;
 		return Run("press Pause; press Map; show");
 	}
@@ -75,11 +75,11 @@ public class MapTests : Play
 	public void TargetShowsTheLevelItsGoldTargetAndTheTotalScoreThenThePlay()
 	{
 		var target = Run("wait 3; press Play; press Play; show");
-		Assert.Contains("texts: Level 1 | " + GoldControl._TargerVang + " $ | Total score: 0 $\n", target);
+		Assert.Contains("texts: Level 1 | " + GoldControl._TargetVang + " $ | Total score: 0 $\n", target);
 		Assert.Contains("scene: GamePlay", Run("click; show"));
 		Game(1700);
 		var next = Run("press Play; show");
-		Assert.Contains("texts: Level 2 | " + GoldControl._TargerVang + " $ | Total score: 1700 $\n", next);
+		Assert.Contains("texts: Level 2 | " + GoldControl._TargetVang + " $ | Total score: 1700 $\n", next);
 		Assert.Contains("scene: Target", Run("wait 1.9; show"));
 		Assert.Contains("scene: GamePlay", Run("wait 0.1; show"));
 	}

@@ -14,8 +14,8 @@ public class GoldControl : MonoBehaviour {
 	float _level = LevelMana._NumOfLevels;
 	public static  float _TargetDong ;
 	public static float _TargetBac;
-	public static  float _TargerVang;
-	public static float _TargerTotal;
+	public static  float _TargetVang;
+	public static float _TargetTotal;
 
 
 	void Awake () {
@@ -99,11 +99,11 @@ public class GoldControl : MonoBehaviour {
 		_MaxPosion300 = Mathf.CeilToInt (Random.Range (0, Posion300));
 		_MaxFish800 = Mathf.CeilToInt (Random.Range (0, Fish800));
 
-		_TargerTotal = _Max200 * 200+ _Max400 * 400 + _Max600 * 600 + _Max700 * 700+ _MaxFish800 * 800 ;
+		_TargetTotal = _Max200 * 200+ _Max400 * 400 + _Max600 * 600 + _Max700 * 700+ _MaxFish800 * 800 ;
 
-		_TargetDong = Mathf.Ceil (_TargerTotal / 1.7f);
-		_TargetBac = Mathf.Ceil (_TargerTotal / 1.3f);
-		_TargerVang = Mathf.Ceil (_TargerTotal / 1f);
+		_TargetDong = Mathf.Ceil (_TargetTotal / 1.7f);
+		_TargetBac = Mathf.Ceil (_TargetTotal / 1.3f);
+		_TargetVang = Mathf.Ceil (_TargetTotal / 1f);
 
 	}
 

@@ -46,7 +46,7 @@ public class LevelMana : MonoBehaviour {
 		Debug.Log ("NumOfStar: " + _NumOfStar);
 		Debug.Log ("ArrowControl._Score : " + ArrowControl._Score);
 		Debug.Log ("GoldControl._TargetDong : " + GoldControl._TargetDong);
-		Debug.Log ("GoldControl._TargetVang : " + GoldControl._TargerVang);
+		Debug.Log ("GoldControl._TargetVang : " + GoldControl._TargetVang);
 		Debug.Log ("GoldControl._TargetBac : " + GoldControl._TargetBac);
 
 	}
@@ -112,7 +112,7 @@ public class LevelMana : MonoBehaviour {
 		}
 	
 		if (ArrowControl._Score >= GoldControl._TargetDong && ButtonMenuCode.CountStar) {
-			PlayerPrefs.SetFloat ("ScoreVang" + i.ToString(), GoldControl._TargerVang);
+			PlayerPrefs.SetFloat ("ScoreVang" + i.ToString(), GoldControl._TargetVang);
 			PlayerPrefs.SetFloat ("ScoreBac" + i.ToString(), GoldControl._TargetBac);
 			PlayerPrefs.SetFloat ("ScoreDong" + i.ToString(), GoldControl._TargetDong);
 			PlayerPrefs.SetFloat ("Score" + i.ToString(), ArrowControl._Score);  

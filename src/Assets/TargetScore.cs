@@ -12,7 +12,7 @@ public class TargetScore : MonoBehaviour {
 	float _TotalScore ;
 
 	void Start () {
-		_TargetScore.text = GoldControl._TargerVang.ToString () + " $";
+		_TargetScore.text = GoldControl._TargetVang.ToString () + " $";
 		_TargetScoreTarget.text = "Level " + (LevelMana._NumOfLevels +1).ToString ();
 		_TargetScore.fontSize = (int)(Screen.width/_font);
 		_TargetScoreTarget.fontSize = (int)(Screen.width /( _font + 2) );

@@ -176,7 +176,7 @@ public class ArrowControl : MonoBehaviour {
 				time -= Time.deltaTime;
 				_TimeText.text = "00 : " + Mathf.Ceil (time);
 				TextScoreF.text = "Score: " + _Score.ToString ()+" $";
-				TextTargetF.text = "Target: "+ GoldControl._TargerVang.ToString () + " $";
+				TextTargetF.text = "Target: "+ GoldControl._TargetVang.ToString () + " $";
 				if (time <= 0 && _Score < GoldControl._TargetDong) {
 					GameObject _Arrow = GameObject.Find ("Arrow");
 					_Arrow.SetActive (false);
@@ -185,7 +185,7 @@ public class ArrowControl : MonoBehaviour {
 				}else if (time <= 0 && _Score >= GoldControl._TargetDong) {
 					time = 0;
 					Invoke ("Ham_Win", 1);
-				}else if (_Score >= GoldControl._TargerVang) {
+				}else if (_Score >= GoldControl._TargetVang) {
 					time = 0;
 					Invoke ("Ham_Win", 1);
 				}
@@ -419,11 +419,11 @@ public class ArrowControl : MonoBehaviour {
 			_MetalTarget.sprite = _dong;
 			_Metalwin.sprite = _dong;
 			_TarGetScore.text = GoldControl._TargetBac.ToString () + " $";
-		}else if (_Score1 >= GoldControl._TargetBac && _Score1 <GoldControl._TargerVang) {
+		}else if (_Score1 >= GoldControl._TargetBac && _Score1 <GoldControl._TargetVang) {
 			_MetalTarget.sprite = _bac;
 			_Metalwin.sprite = _bac;
-			_TarGetScore.text = GoldControl._TargerVang.ToString () + " $";
-		}else if (_Score1 >= GoldControl._TargerVang) {
+			_TarGetScore.text = GoldControl._TargetVang.ToString () + " $";
+		}else if (_Score1 >= GoldControl._TargetVang) {
 			_MetalTarget.sprite = _vang;
 			_Metalwin.sprite = _vang;
 			_TarGetScore.text = _Score.ToString ()+ " $";
