@@ -64,7 +64,7 @@ public class ArrowControl : MonoBehaviour {
 	public GameObject _Thunder;
 
 	public GameObject _MetalWin;
-	Image _Metalwin;
+	Image _MedalWinImage;
 	
 	public GameObject _startText;
 	public AudioClip Au_Water;
@@ -121,7 +121,7 @@ public class ArrowControl : MonoBehaviour {
 	void Start () {
 		_TimeText.text = "00 : 60";
 		_startText.GetComponent<Text>().fontSize = Screen.width/10;
-		_Metalwin = GameObject.Find ("MedalWin").GetComponent<Image> ();
+		_MedalWinImage = GameObject.Find ("MedalWin").GetComponent<Image> ();
 		_MetalWin.SetActive (false);
 		ButtonMenuCode.CountStar = true;
 		_Thunder.SetActive (false);
@@ -178,8 +178,7 @@ public class ArrowControl : MonoBehaviour {
 				TextScoreF.text = "Score: " + _Score.ToString ()+" $";
 				TextTargetF.text = "Target: "+ GoldControl._TargetVang.ToString () + " $";
 				if (time <= 0 && _Score < GoldControl._TargetDong) {
-					GameObject _Arrow = GameObject.Find ("Arrow");
-					_Arrow.SetActive (false);
+					Arrower.SetActive (false);
 					_Fire.SetActive (true);
 					Invoke ("Ham_Lose", 1);
 				}else if (time <= 0 && _Score >= GoldControl._TargetDong) {
@@ -244,8 +243,8 @@ public class ArrowControl : MonoBehaviour {
 		}
 	}
 	void Ham_Input(){
-		Vector3 _posision = Input.mousePosition;
-		if (_posision.y < Screen.height/1.35f) {
+		Vector3 _position = Input.mousePosition;
+		if (_position.y < Screen.height/1.35f) {
 			if (Input.GetButton ("Fire1")){
 				if (_ThoiGianQuayVe == _ThoiGianQuayVeDC) {
 					audio.PlayOneShot (Au_Water);
@@ -293,7 +292,7 @@ public class ArrowControl : MonoBehaviour {
 					}
 
 					_scoreItems = 0;
-					Ham_Metal(_Score);
+					Ham_Medal(_Score);
 				}
 			}
 		}
@@ -414,22 +413,22 @@ public class ArrowControl : MonoBehaviour {
 	void Ham_AnScore(){
 		_ScoreBoardGO.SetActive(false);
 	}
-	void Ham_Metal (float _Score1){
+	void Ham_Medal (float _Score1){
 		if (_Score1 >= GoldControl._TargetDong && _Score1 < GoldControl._TargetBac) {
 			_MetalTarget.sprite = _dong;
-			_Metalwin.sprite = _dong;
+			_MedalWinImage.sprite = _dong;
 			_TarGetScore.text = GoldControl._TargetBac.ToString () + " $";
 		}else if (_Score1 >= GoldControl._TargetBac && _Score1 <GoldControl._TargetVang) {
 			_MetalTarget.sprite = _bac;
-			_Metalwin.sprite = _bac;
+			_MedalWinImage.sprite = _bac;
 			_TarGetScore.text = GoldControl._TargetVang.ToString () + " $";
 		}else if (_Score1 >= GoldControl._TargetVang) {
 			_MetalTarget.sprite = _vang;
-			_Metalwin.sprite = _vang;
+			_MedalWinImage.sprite = _vang;
 			_TarGetScore.text = _Score.ToString ()+ " $";
 		}else if(_Score1 <GoldControl._TargetDong){
 			_MetalTarget.sprite = _NoMetal;
-			_Metalwin.sprite = _NoMetal;
+			_MedalWinImage.sprite = _NoMetal;
 		}
 	}
 
