@@ -18,21 +18,21 @@ public class Map : MonoBehaviour{
 
 	void Start () {
 	
-		Ham_GameObjext (_diamond, GoldControl._Max700);
-		Ham_GameObjext (_boom, GoldControl._MaxBoom);
-		Ham_GameObjext (_Gold200, GoldControl._Max200);
-		Ham_GameObjext (_Gold400, GoldControl._Max400);
-		Ham_GameObjext (_Gold600, GoldControl._Max600);
-		Ham_GameObjext (_Rock50, GoldControl._Max50);
-		Ham_GameObjext (_Rock100, GoldControl._Max100);
-		Ham_GameObjext (_Posion, GoldControl._MaxPosion300);
-		Ham_GameObjext (_Fish800, GoldControl._MaxFish800);
+		Ham_Spawn (_diamond, GoldControl._Max700);
+		Ham_Spawn (_boom, GoldControl._MaxBoom);
+		Ham_Spawn (_Gold200, GoldControl._Max200);
+		Ham_Spawn (_Gold400, GoldControl._Max400);
+		Ham_Spawn (_Gold600, GoldControl._Max600);
+		Ham_Spawn (_Rock50, GoldControl._Max50);
+		Ham_Spawn (_Rock100, GoldControl._Max100);
+		Ham_Spawn (_Posion, GoldControl._MaxPosion300);
+		Ham_Spawn (_Fish800, GoldControl._MaxFish800);
 			Debug.Log (GoldControl._Max700);
 		Debug.Log (GoldControl._Max200);
 		Debug.Log (GoldControl._Max400);
 
 	}
-	void Ham_GameObjext (GameObject other,float _maxrand )
+	void Ham_Spawn (GameObject other,float _maxrand )
 	{
 		for (int i = 1; i <= _maxrand; i++) {
 			
