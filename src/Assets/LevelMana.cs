@@ -40,7 +40,7 @@ public class LevelMana : MonoBehaviour {
 		Ham_Medal ();
 		Ham_SetBG ();
 		Ham_TextNum ();
-		NumStar.fontSize = (int)(Screen.width/22);
+		NumStar.fontSize = Screen.width/22;
 		Debug.Log ("NumOfLevel: " + _NumOfLevels);
 		Debug.Log ("i: " + i);
 		Debug.Log ("NumOfStar: " + _NumOfStar);

@@ -19,7 +19,7 @@ public class TargetScore : MonoBehaviour {
 
 		_TotalScore = PlayerPrefs.GetFloat ("TotalScore");
 		_TotalScoreText.fontSize = (int)(Screen.width/(_font +10));
-		_TotalScore += (float)ArrowControl._Score ;
+		_TotalScore += ArrowControl._Score ;
 		PlayerPrefs.SetFloat ("TotalScore", _TotalScore);
 		PlayerPrefs.Save ();
 		_TotalScoreText.text = "Total score: " + _TotalScore + " $";
