@@ -16,11 +16,7 @@ public class ButtonMenuCode : MonoBehaviour {
 	void Start () {
 		CountStar = false;
 		_ButtonVolume =GameObject.Find("Volume").GetComponent<Image>(); 
-		if (LevelMana._NumOfLevels == 0)
-			_NumOn = PlayerPrefs.GetFloat ("_num");
-		else {
-			_NumOn = PlayerPrefs.GetFloat ("_num");
-		}
+		_NumOn = PlayerPrefs.GetFloat ("_num");
 		ArrowControl._Score = 0;
 		_IBackGround = GameObject.Find ("IBackGround");
 		_IBackGround.SetActive (false);
