@@ -144,7 +144,7 @@ public class ArrowControl : MonoBehaviour {
 		GameObject _MapLevel = GameObject.Find ("MapLevel");
 
 		if (LevelMana._NumOfLevels + 1 < 50) {
-			Sprite _MapSprite = Resources.Load ("Level01/"+"Map0"+Mathf.CeilToInt( Random.Range(1,6)),typeof(Sprite)) as Sprite;
+			Sprite _MapSprite = Resources.Load ("Level01/Map0"+Mathf.CeilToInt( Random.Range(1,6)),typeof(Sprite)) as Sprite;
 			Debug.Log(_MapSprite.name);
 			_MapLevel.GetComponent<SpriteRenderer>().sprite = _MapSprite;
 			Debug.Log ("Lala  " + (LevelMana._NumOfLevels+1));
@@ -542,7 +542,7 @@ public class ArrowControl : MonoBehaviour {
 
 	void Ham_Avata(){
 		SpriteRenderer Avata = GameObject.Find ("Avata").GetComponent<SpriteRenderer> ();
-		Avata.sprite = Resources.Load ("Level01/"+"Ava"+(Mathf.CeilToInt(Random.Range(1,8))),typeof(Sprite)) as Sprite;
+		Avata.sprite = Resources.Load ("Level01/Ava"+(Mathf.CeilToInt(Random.Range(1,8))),typeof(Sprite)) as Sprite;
 	}
 
 }
